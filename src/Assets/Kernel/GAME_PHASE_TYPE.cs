@@ -1,0 +1,7 @@
+namespace Kernel {
+    public enum GAME_PHASE_TYPE {
+        wait,
+        attack,
+        protection
+    }
+}

@@ -1,0 +1,6 @@
+namespace Kernel {
+    public enum MESSAGE_TYPE {
+        ERROR,
+        WITH_DATA
+    }
+}
