@@ -2,6 +2,7 @@
 // Awake, Start and Update, runs due Invokes, hands typed input to the scripts and prints the scene.
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using Kernel;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -43,7 +44,7 @@ public class Host {
     /// Runs one command, then frames for a moment so that server answers and Invokes arrive.
     /// </summary>
     public void execute(string line) {
-        string[] words = line.Trim().Split(' ', 3);
+        string[] words = line.TrimStart().Split(' ', 3);
         string argument = words.Length > 1 ? words[1] : "";
         try {
             switch (words[0]) {
@@ -78,7 +79,19 @@ public class Host {
         } catch (Exception e) {
             output.WriteLine($"error: {e.Message}");
         }
-        frames(10);
+        settle();
+    }
+
+    /// <summary>
+    /// Frames until ten in a row bring no server message and no new scene.
+    /// </summary>
+    private void settle() {
+        for (int quiet = 0, frame = 0; quiet < 10 && frame < 200 && !finished; frame++) {
+            string before = scene;
+            bool answered = API.hasWebSocketMessage();
+            frames(1);
+            quiet = answered || scene != before ? 0 : quiet + 1;
+        }
     }
 
     private void frames(int count) {

@@ -66,6 +66,7 @@ namespace Assets.Scenes.DeckEditor.DeckEditor_Manager_ {
         }
 
         public static void selectDeckMode() {
+            isEditDeckMode = false;
             VIEW.canvasElements.selectDeckMode();
         } 
 
