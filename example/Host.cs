@@ -59,15 +59,12 @@ public class Host {
                         output.WriteLine($"no method {argument}");
                     }
                     break;
-                case "click": send(find(argument), "OnPointerClick", pointer(argument, words.Length > 2 && words[2] == "right")); break;
-                case "enter":
-                    send(find(argument), "OnPointerEnter", pointer(argument, false));
-                    send(find(argument), "OnMouseEnter");
+                case "click":
+                    GameObject target = find(argument);
+                    send(target, "OnPointerClick", pointer(target, words.Length > 2 && words[2] == "right"));
                     break;
-                case "exit":
-                    send(find(argument), "OnPointerExit", pointer(argument, false));
-                    send(find(argument), "OnMouseExit");
-                    break;
+                case "enter": hover(find(argument), "Enter"); break;
+                case "exit": hover(find(argument), "Exit"); break;
                 case "down": send(find(argument), "OnMouseDown"); break;
                 case "select": send(find(argument), "OnSelect", new BaseEventData()); break;
                 case "wait": frames((int)(float.Parse(argument) / frameTime)); break;
@@ -142,8 +139,17 @@ public class Host {
         return found ?? throw new ArgumentException($"no object {path}");
     }
 
-    private PointerEventData pointer(string path, bool right) {
-        return new PointerEventData { button = right ? PointerEventData.InputButton.Right : PointerEventData.InputButton.Left, pointerEnter = find(path) };
+    private static PointerEventData pointer(GameObject target, bool right) {
+        return new PointerEventData { button = right ? PointerEventData.InputButton.Right : PointerEventData.InputButton.Left, pointerEnter = target };
+    }
+
+    /// <summary>
+    /// The pointer enters or leaves: the pointer handlers, and OnMouseEnter/OnMouseExit where a
+    /// component has them.
+    /// </summary>
+    private static void hover(GameObject target, string direction) {
+        send(target, "OnPointer" + direction, pointer(target, false));
+        send(target, "OnMouse" + direction);
     }
 
     /// <summary>
