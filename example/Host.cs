@@ -14,6 +14,7 @@ public class Host {
     private readonly TextWriter output;
     public string scene;
     public bool finished;
+    private GameObject selected;
 
     public Host(TextWriter output) {
         this.output = output;
@@ -28,6 +29,7 @@ public class Host {
             UnityEngine.Object.Destroy(root);
         }
         EngineHooks.requestedScene = null;
+        selected = null;
         scene = name;
         if (!Scenes.builders.ContainsKey(name)) {
             output.WriteLine($"scene {name}: it has no scripts here");
@@ -61,12 +63,15 @@ public class Host {
                     break;
                 case "click":
                     GameObject target = find(argument);
+                    if (target != selected) {
+                        select(null);
+                    }
                     send(target, "OnPointerClick", pointer(target, words.Length > 2 && words[2] == "right"));
                     break;
                 case "enter": hover(find(argument), "Enter"); break;
                 case "exit": hover(find(argument), "Exit"); break;
                 case "down": send(find(argument), "OnMouseDown"); break;
-                case "select": send(find(argument), "OnSelect", new BaseEventData()); break;
+                case "select": select(find(argument)); break;
                 case "wait": frames((int)(float.Parse(argument) / frameTime)); break;
                 case "show": show(); break;
                 case "quit": finished = true; break;
@@ -137,6 +142,19 @@ public class Host {
             return true;
         });
         return found ?? throw new ArgumentException($"no object {path}");
+    }
+
+    /// <summary>
+    /// As the event system does: the previous selection is deselected, then the new one selected.
+    /// </summary>
+    private void select(GameObject target) {
+        if (selected != null) {
+            EngineHooks.components(selected).OfType<IDeselectHandler>().ToList().ForEach(handler => handler.OnDeselect(new BaseEventData()));
+        }
+        selected = target;
+        if (target != null) {
+            send(target, "OnSelect", new BaseEventData());
+        }
     }
 
     private static PointerEventData pointer(GameObject target, bool right) {

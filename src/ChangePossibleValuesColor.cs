@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
-public class ChangePossibleValuesColor : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, ISelectHandler {
+public class ChangePossibleValuesColor : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, ISelectHandler, IDeselectHandler {
     public Color ownColor;
     public Color afterMouseHoverColor;
     public Color selectedColor;
@@ -18,8 +18,7 @@ public class ChangePossibleValuesColor : MonoBehaviour, IPointerEnterHandler, IP
     }
 
     /// <summary>
-    /// Select is implemented explicitly while deselect is a public method not tied to any interface
-    /// declared here.
+    /// Select is implemented explicitly, deselect as a public method; the event system calls both.
     /// </summary>
     void ISelectHandler.OnSelect(BaseEventData eventData) {
         gameObject.GetComponentInChildren<Text>().color = selectedColor;

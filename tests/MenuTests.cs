@@ -139,6 +139,8 @@ public class MenuTests : Play {
         Assert.Equal(Color.white, option.color);
         run("select Option2");
         Assert.Equal(new Color(0, 1, 0, 1), option.color);
+        run("select Option3");
+        Assert.Equal(Color.white, option.color);
     }
 
     [Fact]

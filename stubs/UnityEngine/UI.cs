@@ -85,4 +85,8 @@ namespace UnityEngine.EventSystems {
     public interface ISelectHandler {
         void OnSelect(BaseEventData eventData);
     }
+
+    public interface IDeselectHandler {
+        void OnDeselect(BaseEventData eventData);
+    }
 }

@@ -59,9 +59,8 @@ namespace Assets.Scenes.DeckEditor.DeckEditor_Manager_.VIEW {
 
             cards = deck.cards.Keys.ToList();
 
-            // Example: 25 cards gives 25/10+1 = 3 pages. Exactly 20 cards also gives 3 pages, so
-            // the last page can be empty.
-            int countPage = (cards.Count / distance) + 1;
+            // Example: 25 cards gives 24/10+1 = 3 pages, exactly 20 cards 2 pages, and no cards 1.
+            int countPage = ((cards.Count - 1) / distance) + 1;
             // Always uses 10, not distance. Changing distance will make the page numbers wrong.
             // Example: start 20 is page 3.
             int currentPage = start == 0 ? 1 : (start / 10) + 1;
