@@ -61,9 +61,8 @@ namespace Assets.Scenes.DeckEditor.DeckEditor_Manager_.VIEW {
 
             // Example: 25 cards gives 24/10+1 = 3 pages, exactly 20 cards 2 pages, and no cards 1.
             int countPage = ((cards.Count - 1) / distance) + 1;
-            // Always uses 10, not distance. Changing distance will make the page numbers wrong.
             // Example: start 20 is page 3.
-            int currentPage = start == 0 ? 1 : (start / 10) + 1;
+            int currentPage = start == 0 ? 1 : (start / distance) + 1;
             renderPageText(currentPage, countPage);
             changeVisibilityButtonPage(countPage, currentPage);
 
