@@ -57,18 +57,18 @@ public class RegistrationRoot : MonoBehaviour{
         input.text = newString;
     }
 
-    private void openRegistrationErrorMessage(string desctiption) {
+    private void openRegistrationErrorMessage(string description) {
         registrationErrorMessage.SetActive(true);
-        registrationErrorMessage.GetComponent<Text>().text = desctiption;
+        registrationErrorMessage.GetComponent<Text>().text = description;
     }
 
     /// <summary>
     /// Error responses other than "duplicateLogin" get no message here.
     /// </summary>
-    private void callBackCreateButton<T>(T responceObj) where T : Kernel.ServerCommunication.REGISTRATION_.REGISTRATION_Output{
-        if (responceObj.message.type.Equals(MESSAGE_TYPE.ERROR) && responceObj.message.description.Equals("duplicateLogin")){
+    private void callBackCreateButton<T>(T responseObj) where T : Kernel.ServerCommunication.REGISTRATION_.REGISTRATION_Output{
+        if (responseObj.message.type.Equals(MESSAGE_TYPE.ERROR) && responseObj.message.description.Equals("duplicateLogin")){
             openRegistrationErrorMessage("Этот логин уже занят!");
-        }else if(responceObj.message.type.Equals(MESSAGE_TYPE.WITH_DATA)){
+        }else if(responseObj.message.type.Equals(MESSAGE_TYPE.WITH_DATA)){
             // The flag tells the authorization scene that registration succeeded.
             ClientMetadata.isRegistrationSuccessful = true;
             loadAuthorizationScene();

@@ -56,7 +56,7 @@ namespace Assets.Scenes.DeckEditor {
             // The outer keys ("decks", "cards", "moreInfoCard", "canvasElements") and the inner
             // keys must match what each view constructor looks up. A mismatched key leaves that
             // reference null and does not raise an error.
-            Dictionary<string, Dictionary<string, GameObject> >prefabReporitory = new Dictionary<string, Dictionary<string, GameObject>>();
+            Dictionary<string, Dictionary<string, GameObject> >prefabRepository = new Dictionary<string, Dictionary<string, GameObject>>();
 
 
 
@@ -65,7 +65,7 @@ namespace Assets.Scenes.DeckEditor {
             decks.Add("decksParent", decksContent);
             decks.Add("decksDeckTemplate", decksTemplate);
 
-            prefabReporitory.Add("decks", decks);
+            prefabRepository.Add("decks", decks);
 
 
             Dictionary<string, GameObject> cards = new Dictionary<string, GameObject>();
@@ -77,7 +77,7 @@ namespace Assets.Scenes.DeckEditor {
             cards.Add("leftPageButton", leftPageButton);
             cards.Add("rightPageButton", rightPageButton);
 
-            prefabReporitory.Add("cards", cards);
+            prefabRepository.Add("cards", cards);
 
 
             Dictionary<string, GameObject> moreInfoCard = new Dictionary<string, GameObject>();
@@ -87,7 +87,7 @@ namespace Assets.Scenes.DeckEditor {
             moreInfoCard.Add("card", card);
             moreInfoCard.Add("infoCard", infoCard);
 
-            prefabReporitory.Add("moreInfoCard", moreInfoCard);
+            prefabRepository.Add("moreInfoCard", moreInfoCard);
 
 
             Dictionary<string, GameObject> canvasElements = new Dictionary<string, GameObject>();
@@ -97,12 +97,12 @@ namespace Assets.Scenes.DeckEditor {
             canvasElements.Add("backSelectionDeckButton", backSelectionDeckButton);
             canvasElements.Add("selectDeck", selectDeck);
 
-            prefabReporitory.Add("canvasElements", canvasElements);
+            prefabRepository.Add("canvasElements", canvasElements);
 
 
             // Runs in Awake, so the static manager is set up before any Start or click handler in
             // the scene uses it.
-            DeckEditor_Manager.createObj(prefabReporitory);
+            DeckEditor_Manager.createObj(prefabRepository);
 
         }
 

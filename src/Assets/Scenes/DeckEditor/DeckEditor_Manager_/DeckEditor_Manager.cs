@@ -19,9 +19,9 @@ namespace Assets.Scenes.DeckEditor.DeckEditor_Manager_ {
 
 
 
-        public static void createObj(Dictionary<string, Dictionary<string, GameObject>>  prefabReporitory) {
+        public static void createObj(Dictionary<string, Dictionary<string, GameObject>>  prefabRepository) {
             isEditDeckMode = false;
-            VIEW = new DeckEditor_ViewDistributor(prefabReporitory);
+            VIEW = new DeckEditor_ViewDistributor(prefabRepository);
             deckConfigurator = new DeckEditor_Manager_DeckConfigurator();
 
 

@@ -18,19 +18,19 @@ namespace Assets.Scenes.DeckEditor.DeckEditor_Manager_.VIEW {
         /// A missing group is passed on as null. Each view then returns early and leaves its fields
         /// unset.
         /// </summary>
-        public DeckEditor_ViewDistributor(Dictionary<string, Dictionary<string, GameObject>> prefabReporitory) {
-            Dictionary<string, GameObject> decksComponents = prefabReporitory.ContainsKey("decks") ? prefabReporitory["decks"] : null;
+        public DeckEditor_ViewDistributor(Dictionary<string, Dictionary<string, GameObject>> prefabRepository) {
+            Dictionary<string, GameObject> decksComponents = prefabRepository.ContainsKey("decks") ? prefabRepository["decks"] : null;
             decks = new DeckEditor_Decks(decksComponents);
 
 
 
-            Dictionary<string, GameObject> cardsComponents = prefabReporitory.ContainsKey("cards") ? prefabReporitory["cards"] : null;
+            Dictionary<string, GameObject> cardsComponents = prefabRepository.ContainsKey("cards") ? prefabRepository["cards"] : null;
             cards = new DeckEditor_Cards(cardsComponents);
 
-            Dictionary<string, GameObject> moreInfoCardComponents = prefabReporitory.ContainsKey("moreInfoCard") ? prefabReporitory["moreInfoCard"] : null;
+            Dictionary<string, GameObject> moreInfoCardComponents = prefabRepository.ContainsKey("moreInfoCard") ? prefabRepository["moreInfoCard"] : null;
             moreInfoCard = new DeckEditor_MoreInfoCard(moreInfoCardComponents);
 
-            Dictionary<string, GameObject> canvasElementsComponents = prefabReporitory.ContainsKey("canvasElements") ? prefabReporitory["canvasElements"] : null;
+            Dictionary<string, GameObject> canvasElementsComponents = prefabRepository.ContainsKey("canvasElements") ? prefabRepository["canvasElements"] : null;
             canvasElements = new DeckEditor_CanvasElements(canvasElementsComponents);
 
         }

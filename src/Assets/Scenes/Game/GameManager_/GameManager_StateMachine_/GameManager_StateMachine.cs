@@ -37,7 +37,7 @@ namespace Assets.Scenes.Game.GameManager_.GameManager_StateMachine_ {
             // include playerEnemy.
             if(state == null) {
                 if(newState.playerI != null && newState.playerEnemy != null) {
-                    Guid enemyDeckId = newState.playerEnemy.selectedDeckId; ;
+                    Guid enemyDeckId = newState.playerEnemy.selectedDeckId;
                     enemy = new GameManager_StateMachine_PlayerEnemy(this.VIEW, enemyDeckId, newState.playerEnemy);
 
                     VIEW.canvas.renderHeroes(ClientMetadata.beforeGame_selectedDeckId, enemyDeckId );
@@ -53,14 +53,14 @@ namespace Assets.Scenes.Game.GameManager_.GameManager_StateMachine_ {
             changeAllNumberOnField();
 
             GAME_PHASE_TYPE phaseI =   newState.playerI.phase;
-            GAME_PHASE_TYPE phaseEmemy = newState.playerEnemy.phase;
+            GAME_PHASE_TYPE phaseEnemy = newState.playerEnemy.phase;
 
             // Phase controls are rebuilt only when the local player's phase changes. A repeated
             // phase leaves the buttons and tiles as they are. Only the local phase picks the
             // branch. The enemy phase is stored but never compared.
             if (stepPhaseI != phaseI) {
                 stepPhaseI = phaseI;
-                stepPhaseEnemy = phaseEmemy;
+                stepPhaseEnemy = phaseEnemy;
                 switch (phaseI) {
                     case GAME_PHASE_TYPE.wait:
                         VIEW.phaseButton_VIEW.showWaitPhase();
