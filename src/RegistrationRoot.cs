@@ -53,8 +53,7 @@ public class RegistrationRoot : MonoBehaviour{
 
     public void trimWhiteSpace(InputField input) {
         // Writing the trimmed text back changes what createButton later validates and sends.
-        string newString = input.text.Trim();
-        input.text = newString;
+        input.text = input.text.Trim();
     }
 
     private void openRegistrationErrorMessage(string description) {

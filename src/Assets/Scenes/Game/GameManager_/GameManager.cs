@@ -68,7 +68,7 @@ namespace Assets.Scenes.Game.GameManager_ {
         /// The minion's card with its current attack and health; an unknown id shows nothing.
         /// </summary>
         public static void showMoreInfoAboutMinion(string type, string minionId) {
-            GameManager_StateMachine_Player side = type == "EnemyMinion" ? (GameManager_StateMachine_Player)stateMachine.enemy : stateMachine.I;
+            GameManager_StateMachine_Player side = type == "EnemyMinion" ? stateMachine.enemy : stateMachine.I;
             Minion minion = side.player.minions.Find(item => item.id.ToString() == minionId);
             if (minion != null) {
                 VIEW.moreInfoCard.createMoreInfoCard(side.deckId, minion.cardId, new CardFactory_Substitute(minion.attack, minion.health));
